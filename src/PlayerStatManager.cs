@@ -22,6 +22,7 @@ public class PlayerStatManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        hlthBar.value = curHlth;
         if (curHlth <= 0)
         {
             // Scene index 2 loads on every frame while health stays at zero or below.

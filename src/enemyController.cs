@@ -36,7 +36,6 @@ public class enemyController : MonoBehaviour
     }
     void Shoot()
     {
-        // The bullet spawns at the prefab's own transform; firePoint is not used.
-        Instantiate(bullet);
+        Instantiate(bullet, firePoint.position, firePoint.rotation);
     }
 }
