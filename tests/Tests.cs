@@ -44,10 +44,9 @@ public class Tests
     [Fact]
     public void BulletsHurtAndAreGoneAndKillAnEnemyAtZero()
     {
-        var enemCon = Game.enemy.GetComponent<enemyController>();
         Game.Contact(Game.enemy, Game.player);
         Game.Hit(Game.enemy);
-        Assert.Equal(20, enemCon.enemCurHlth);
+        Assert.Equal(20, Game.enemy.GetComponent<enemyController>().enemCurHlth);
         Assert.Null(Game.Shot());
         Assert.Contains(Game.enemy, Object.scene);
         Game.Contact(Game.enemy, Game.player);
