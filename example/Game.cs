@@ -87,6 +87,8 @@ public static class Game
         Contact(coin, player);
         WriteLine(coin.GetComponent<Money>().goldText.text);
         Input.released.Add("Submit");
+        Send("Update");
+        Send("FixedUpdate");
         Contact(npc, player, "OnTriggerStay2D");
         WriteLine("Dialogue: " + talk.dText.text);
         Input.held.Add("Submit");

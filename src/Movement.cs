@@ -38,8 +38,7 @@ public class Movement : MonoBehaviour
     }
     private void Shoot() 
     {
-        // Spawns at the prefab's own position and rotation, not at the player's.
-        Instantiate(bullet);
+        Instantiate(bullet, transform.position, transform.rotation);
     }
     public void Damaged(int dam)
     {

@@ -18,10 +18,7 @@ public record struct Vector3(float x, float y, float z)
 }
 
 // A rotation about z only: the z and w parts of a unit quaternion.
-public record struct Quaternion(float z, float w)
-{
-    public static Quaternion identity => new(0, 1);
-}
+public record struct Quaternion(float z, float w);
 
 public class Object
 {
@@ -30,9 +27,6 @@ public class Object
     public static void Destroy(GameObject obj) => scene.Remove(obj);
 
     public static T FindObjectOfType<T>() => scene.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
-
-    public static GameObject Instantiate(GameObject original) =>
-        Instantiate(original, original.transform.position, original.transform.rotation);
 
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
@@ -91,7 +85,7 @@ public class GameObject : Object
 public class Transform
 {
     public Vector3 position;
-    public Quaternion rotation = Quaternion.identity;
+    public Quaternion rotation = new(0, 1);
     public Vector3 right => new(1 - 2 * rotation.z * rotation.z, 2 * rotation.z * rotation.w, 0);
 }
 

@@ -25,9 +25,11 @@ public class Tests
     [Fact]
     public void HoldingJumpShootsABulletAlongItsRight()
     {
+        Game.player.transform.position = new(3, 2, 0);
         Input.held.Add("Jump");
         Game.Send("FixedUpdate");
         Assert.Equal(new Vector2(20, 0), Game.Shot().GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal(new Vector3(3, 2, 0), Game.Shot().transform.position);
     }
 
     [Fact]
@@ -84,6 +86,9 @@ public class Tests
     public void DialogueShowsForThePlayerOnSubmitAndClosesWhenHeld()
     {
         Input.released.Add("Submit");
+        Game.Send("Update");
+        Input.released.Clear();
+        Game.Send("FixedUpdate");
         Game.Contact(Game.npc, Game.enemy, "OnTriggerStay2D");
         Assert.False(Game.talk.dBox.activeSelf);
         Game.Contact(Game.npc, Game.player, "OnTriggerStay2D");
