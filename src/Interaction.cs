@@ -26,6 +26,5 @@ public class Interaction : MonoBehaviour
         dText.text = dial;
         dActive = true;
         dBox.SetActive(true);
-        dText.text = dial;
     }
 }
